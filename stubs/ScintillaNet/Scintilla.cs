@@ -26,7 +26,6 @@ namespace ScintillaNet
 
         public Scintilla()
         {
-            Multiline = true;
             WordWrap = false;
             Caret = new Caret();
             ConfigurationManager = new ConfigurationManager(this);
