@@ -11,9 +11,9 @@ using System.Xml;
 
 namespace ScintillaNet
 {
-    public enum SmartIndent { None, Simple }
+    public enum SmartIndent { Simple }
 
-    public enum WrapMode { None, Word }
+    public enum WrapMode { Word }
 
     public class TextModifiedEventArgs : EventArgs
     {
@@ -183,7 +183,6 @@ namespace ScintillaNet
 
         public WrapMode Mode
         {
-            get { return owner.WordWrap ? WrapMode.Word : WrapMode.None; }
             set { owner.WordWrap = value == WrapMode.Word; }
         }
     }
