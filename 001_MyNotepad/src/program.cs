@@ -23,7 +23,14 @@ namespace MyNotepad
             // on first runs. Requires administration rights!
             if (Properties.Settings.Default.IsFirstRun)
             {
-                SetRegKeys();
+                try
+                {
+                    SetRegKeys();
+                }
+                catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.Security.SecurityException)
+                {
+                    // Without administrator rights .note files stay unregistered, and the program runs on.
+                }
 
                 // set that this is not the first run
                 Properties.Settings.Default.IsFirstRun = false;

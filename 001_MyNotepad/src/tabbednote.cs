@@ -116,10 +116,10 @@ namespace MyNotepad
         private void SaveAs(string name)
         {
             // writes text to file
-            StreamWriter strm = new StreamWriter(name);
-
-            strm.Write(ContainedText);
-            strm.Close();
+            using (StreamWriter strm = new StreamWriter(name))
+            {
+                strm.Write(ContainedText);
+            }
 
             filename = name;
             isDirty = false;

@@ -35,18 +35,19 @@ namespace MyNotepad
             info = f;
             try
             {
-                // Only IOException is caught here. The tab still takes the file's name when
-                // loading fails.
+                // The tab still takes the file's name when loading fails, but only a file that was
+                // read ties the note to its path, so a later save asks for a name instead of
+                // overwriting the file.
                 LoadText(f.FullName);
+                isSaved = true;
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 MessageBox.Show(ex.Message, "My Notepad", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // The title and flags are set after LoadText, so any insert events raised while the
             // control is filled do not leave the note dirty or with a "*" prefix.
             this.TabText = f.Name;
-            isSaved = true;
             isDirty = false;
             filename = f.FullName;
             ChangeOnOpenorSave(f.Extension);
@@ -119,10 +120,11 @@ namespace MyNotepad
         {
             try
             {
-                StreamWriter sw = new StreamWriter(name);
-                sw.Write(ContainedText);
-                sw.Close();
-                // These fields change only after the write completes. On IOException the note
+                using (StreamWriter sw = new StreamWriter(name))
+                {
+                    sw.Write(ContainedText);
+                }
+                // These fields change only after the write completes. When it fails the note
                 // keeps its old name and stays dirty.
                 filename = name;
                 isDirty = false;
@@ -133,7 +135,7 @@ namespace MyNotepad
                 this.info = f;
                 ChangeOnOpenorSave(f.Extension);
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 MessageBox.Show(ex.Message, "My Notepad", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -223,6 +225,9 @@ namespace MyNotepad
                                     break;
                             }
                         }
+                        // A save that failed leaves the note dirty, so the close is cancelled and
+                        // the text stays open.
+                        e.Cancel = isDirty;
                         break;
                     case DialogResult.Cancel:
                         e.Cancel = true;

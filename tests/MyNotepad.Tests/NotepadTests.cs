@@ -64,8 +64,10 @@ namespace MyNotepad.Tests
             note.ScintillaContent.SelectedText = text;
         }
 
-        [Fact]
-        public void FirstStartRegistersNoteFilesAndIsRemembered()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void FirstStartRegistersNoteFilesWhenAllowedAndIsRemembered(bool allowed)
         {
             Registry.ClassesRoot.DeleteSubKeyTree(".note", false);
             Registry.ClassesRoot.DeleteSubKeyTree("MyNotepadFile", false);
@@ -74,6 +76,17 @@ namespace MyNotepad.Tests
             start.UseShellExecute = false;
             start.EnvironmentVariables["HOME"] = folder;
             start.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            if (!allowed)
+            {
+                // Root without its right to override file modes is refused HKEY_CLASSES_ROOT in a
+                // read-only registry, as a user without administrator rights is.
+                string registry = Path.Combine(folder, "registry");
+                Directory.CreateDirectory(Path.Combine(registry, "LocalMachine"));
+                File.SetAttributes(registry, FileAttributes.Directory | FileAttributes.ReadOnly);
+                start.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
+                start.Arguments = "--bounding-set -dac_override mono " + start.Arguments;
+                start.FileName = "setpriv";
+            }
             using (Process process = Process.Start(start))
             {
                 // Mono writes registry values to disk about three seconds after they are set, and this
@@ -90,6 +103,8 @@ namespace MyNotepad.Tests
                 Assert.True(running);
                 Assert.Matches("name=\"IsFirstRun\" serializeAs=\"String\">\\s*<value>False</value>", File.ReadAllText(configs.Single()));
             }
+            if (!allowed)
+                return;
             Assert.Equal("\"" + exe + "\" \"%1\"", Registry.ClassesRoot.OpenSubKey(@"MyNotepadFile\shell\open\command").GetValue(""));
             Assert.Equal("MyNotepadFile", Registry.ClassesRoot.OpenSubKey(".note").GetValue(""));
             Assert.Equal(Path.Combine(Path.GetDirectoryName(exe), "icon.ico"), Registry.ClassesRoot.OpenSubKey(@"MyNotepadFile\DefaultIcon").GetValue(""));
@@ -132,12 +147,17 @@ namespace MyNotepad.Tests
         [Fact]
         public void AFileThatCannotBeReadShowsTheErrorAndTheTabTakesItsName()
         {
+            string path = WriteFile("a.txt", "alpha");
             TabbedNote note = null;
 
-            var captions = Dialogs.Answer(() => note = new TabbedNote(new FileInfo(Path.Combine(folder, "gone.txt"))), DialogResult.OK);
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Equal(new[] { "My Notepad" }, Dialogs.Answer(() => note = new TabbedNote(new FileInfo(path)), DialogResult.OK));
 
-            Assert.Equal(new[] { "My Notepad" }, captions);
-            Assert.Equal("gone.txt", note.TabText);
+            Assert.Equal("a.txt", note.TabText);
+            // The note is not tied to the file it could not read, so a save asks for a name.
+            Assert.Equal(new[] { "Save As..." }, Dialogs.Answer(note.Save, DialogResult.Cancel));
+            // A folder can't be read as a file either.
+            Assert.Equal(new[] { "My Notepad" }, Dialogs.Answer(() => new TabbedNote(new FileInfo(folder)), DialogResult.OK));
         }
 
         [Fact]
@@ -171,6 +191,13 @@ namespace MyNotepad.Tests
             Assert.Equal("new alpha", File.ReadAllText(path));
             Assert.Equal("a.txt", note.TabText);
             Assert.False(note.Dirty);
+
+            // Root may write any file, so a folder in its place stands for one this user may not write.
+            File.Delete(path);
+            Directory.CreateDirectory(path);
+            Type(note, "x");
+            Assert.Equal(new[] { "My Notepad" }, Dialogs.Answer(note.Save, DialogResult.OK));
+            Assert.True(note.Dirty);
 
             ClickMenu("fileMenu", "newMenuItem");
             TabbedNote unsaved = Notes().Last();
@@ -251,6 +278,20 @@ namespace MyNotepad.Tests
 
             Assert.Equal(closed, note.IsDisposed);
             Assert.Equal(written, File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void ClosingADirtyNoteWhoseSaveFailsKeepsItOpen()
+        {
+            string path = WriteFile("a.txt", "alpha");
+            Start(path);
+            TabbedNote note = Notes().Single();
+            Type(note, "1");
+
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Equal(2, Dialogs.Answer(note.Close, DialogResult.Yes, DialogResult.OK).Count);
+
+            Assert.False(note.IsDisposed);
         }
 
         [Fact]
