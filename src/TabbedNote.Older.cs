@@ -78,7 +78,6 @@ namespace MyNotepad
                 }
 
                 // close file
-                len = data.Length;
                 file.Close();
 
                 return data;
@@ -203,9 +202,7 @@ namespace MyNotepad
                             SaveFileDialog dialog = new SaveFileDialog();
                             dialog.Title = "Save As...";
                             dialog.Filter = "Text Files (*.txt)|*.txt|All Files (*.*)|*.*";
-                            DialogResult res = dialog.ShowDialog();
-
-                            switch (res)
+                            switch (dialog.ShowDialog())
                             {
                                 case DialogResult.OK:
                                     SaveAs(dialog.FileName);
@@ -232,8 +229,7 @@ namespace MyNotepad
             // removes it, when it rewrites TabText.
             if (!TabText.StartsWith("*"))
             {
-                string newtext = TabText.Insert(0, "*");
-                TabText = newtext;
+                TabText = TabText.Insert(0, "*");
             }
         }
 
@@ -244,8 +240,7 @@ namespace MyNotepad
 
             if (!TabText.StartsWith("*"))
             {
-                string newtext = TabText.Insert(0, "*");
-                TabText = newtext;
+                TabText = TabText.Insert(0, "*");
             }
         }
 
